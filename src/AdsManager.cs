@@ -1,0 +1,76 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+using GoogleMobileAds.Api;
+using ChartboostSDK;
+
+/// <summary>
+/// One per game: loads each network's ads once in Awake and shows them on request.
+/// </summary>
+public class AdsManager : MonoBehaviour
+{
+	public static AdsManager instance;
+	public string unityGameId;
+	public string admobBannerId;
+	public string admobInterstitialId;
+	public string admobRewardedVideoId;
+
+	public RewardBasedVideoAd rewardBasedVideo;
+	public bool playerSelectionReward;
+	private BannerView bannerView;
+	private InterstitialAd interstitial;
+	private int rewardId;
+
+	void Awake ()
+	{
+		instance = this;
+		Advertisement.Initialize (unityGameId);
+		bannerView = new BannerView (admobBannerId, AdSize.Banner, AdPosition.Bottom);
+		bannerView.LoadAd (new AdRequest.Builder ().Build ());
+		interstitial = new InterstitialAd (admobInterstitialId);
+		interstitial.LoadAd (new AdRequest.Builder ().Build ());
+		rewardBasedVideo = RewardBasedVideoAd.Instance;
+		rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+		rewardBasedVideo.LoadAd (new AdRequest.Builder ().Build (), admobRewardedVideoId);
+	}
+
+	public void HideAdmobBanner ()
+	{
+		bannerView.Hide ();
+	}
+
+	public void ShowUnityAd ()
+	{
+		Advertisement.Show ();
+	}
+
+	public void ShowUnityRewardedVideoForCharacterSelectCoins ()
+	{
+		Advertisement.Show ("rewardedVideo");
+	}
+
+	public void ShowAdmobInterstitial ()
+	{
+		interstitial.Show ();
+	}
+
+	public void ShowChartboostInterstitial ()
+	{
+		Chartboost.showInterstitial (CBLocation.Default);
+	}
+
+	/// <summary>
+	/// id names the screen that asked, so the reward reaches it: 4 is the character screen.
+	/// </summary>
+	public void ShowAdmobRewardBasedVideo (int id)
+	{
+		rewardId = id;
+		rewardBasedVideo.Show ();
+	}
+
+	void HandleRewardBasedVideoRewarded (object sender, Reward args)
+	{
+		if (rewardId == 4) {
+			playerSelectionReward = true;
+		}
+	}
+}
