@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Handlers only play the click sound; nothing here stores or applies the chosen control mode.
+/// Handlers play the click sound and store the chosen control mode: steering 0, tilt 1, buttons 2.
 /// </summary>
 public class CarControlsSettings : MonoBehaviour
 {
@@ -20,16 +20,18 @@ public class CarControlsSettings : MonoBehaviour
 	public void SteeringControls ()
 	{
 		buttonAudioSource.Play ();
-		
+		PlayerPrefs.SetInt ("Controls", 0);
 	}
 
 	public void TiltControl ()
 	{
 			buttonAudioSource.Play ();
+			PlayerPrefs.SetInt ("Controls", 1);
 	}
 
 	public void ButtonsControls ()
 	{
 			buttonAudioSource.Play ();
+			PlayerPrefs.SetInt ("Controls", 2);
 	}
 }

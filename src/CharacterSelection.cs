@@ -245,14 +245,15 @@ public class CharacterSelection : MonoBehaviour
 			AdsManager.instance.ShowUnityRewardedVideoForCharacterSelectCoins ();
 		} else if (AdsManager.instance.rewardBasedVideo.IsLoaded ()) {
 			AdsManager.instance.ShowAdmobRewardBasedVideo (4);
+			return;
 		}
 		else
 		{
 			NoCharacterSelectionReward();
 			return;
 		}
-		// Reached only when an ad was started; coins are granted here right away, in addition to
-		// any Admob reward flag handled in Update.
+		// Reached only when a Unity video was started; the Admob reward is paid through the flag
+		// handled in Update.
 		YesCharacterSelectionReward ();}
 	
 

@@ -43,4 +43,31 @@ public class CharacterScreenTests
 		Assert.Equal ("Character 1", Shown (cs));
 		Assert.Equal ("0", cs.characterPriceText.text);
 	}
+
+	[Fact]
+	public void FreeCoinsPayOnceThroughUnityThenOnceThroughAdmobThenFindNoVideo ()
+	{
+		Scene scene = new Scene ();
+		CharacterSelection cs = scene.characterSelection;
+		string[] cash = new string [3];
+		for (int i = 0; i < 3; i++) {
+			cs.needCashDialoge.SetActive (true);
+			scene.Press ("GetFreeCoins");
+			cash [i] = cs.topBar.cashText.text;
+			Assert.False (cs.needCashDialoge.activeSelf);
+		}
+		Assert.Equal (new [] { "100", "200", "200" }, cash);
+		Assert.Equal ("No video found!", cs.infoDialoge.messageText.text);
+		Assert.Contains ("Admob rewarded video shown", output.ToString ());
+	}
+
+	[Fact]
+	public void CarControlsStoreTheChosenMode ()
+	{
+		Scene scene = new Scene ();
+		foreach (var (button, mode) in new [] { ("TiltControl", 1), ("ButtonsControls", 2), ("SteeringControls", 0) }) {
+			scene.Press (button);
+			Assert.Equal (mode, PlayerPrefs.GetInt ("Controls"));
+		}
+	}
 }
