@@ -12,20 +12,16 @@ foreach (string button in args) {
 	Console.WriteLine (scene.Describe ());
 }
 
-/// <summary>
-/// One scene as the inspector would fill it: the ads manager, the menu, the character screen and the car
-/// controls screen. Opens the character screen from the menu.
-/// </summary>
+// One scene as the inspector would fill it, the character screen opened from the menu.
 public class Scene
 {
-	public AdsManager ads;
 	public GameObject menu = new GameObject ("Menu");
 	public CharacterSelection characterSelection;
 	public CarControlsSettings carControls;
 
 	public Scene ()
 	{
-		ads = new GameObject ("AdsManager").AddComponent<AdsManager> ();
+		AdsManager ads = new GameObject ("AdsManager").AddComponent<AdsManager> ();
 		ads.unityGameId = "unity-game";
 		ads.admobBannerId = "admob-banner";
 		ads.admobInterstitialId = "admob-interstitial";
@@ -70,9 +66,7 @@ public class Scene
 		return hidden;
 	}
 
-	/// <summary>
-	/// The menu's Characters button.
-	/// </summary>
+	// The menu's Characters button.
 	public void OpenCharacterSelection ()
 	{
 		characterSelection.TakeMyReference (menu);
@@ -80,9 +74,7 @@ public class Scene
 		characterSelection.gameObject.SetActive (true);
 	}
 
-	/// <summary>
-	/// Presses a button as its UI binding would, then runs one frame. An error is printed, as Unity logs it.
-	/// </summary>
+	// Presses a button, then runs one frame; an error is printed, as Unity logs it.
 	public void Press (string button)
 	{
 		CharacterSelection cs = characterSelection;

@@ -3,9 +3,6 @@ using UnityEngine.Advertisements;
 using GoogleMobileAds.Api;
 using ChartboostSDK;
 
-/// <summary>
-/// One per game: loads each network's ads once in Awake and shows them on request.
-/// </summary>
 public class AdsManager : MonoBehaviour
 {
 	public static AdsManager instance;

@@ -61,9 +61,6 @@ public static class PlayerPrefsManager
 		PlayerPrefs.SetInt ("ShowAds", value);
 	}
 
-	/// <summary>
-	/// Set to 3 by the store integration when the store is available.
-	/// </summary>
 	public static int GetHaveIAP ()
 	{
 		return PlayerPrefs.GetInt ("HaveIAP");

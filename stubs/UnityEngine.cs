@@ -2,6 +2,7 @@
 // the scripts call, plain enough to let them run outside Unity. The host (example/) plays Unity's part.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -46,7 +47,7 @@ namespace UnityEngine
 		public void SendMessage (string methodName)
 		{
 			foreach (Component component in components.ToArray ()) {
-				var method = component.GetType ().GetMethod (methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, Type.EmptyTypes);
+				var method = component.GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				if (method != null)
 					method.Invoke (component, null);
 			}
@@ -127,9 +128,8 @@ namespace UnityEngine
 
 	public class AsyncOperation
 	{
-		public bool isDone = true;
-		public float progress = 1;
-		public bool allowSceneActivation;
+		public bool isDone, allowSceneActivation;
+		public float progress;
 	}
 }
 
