@@ -21,13 +21,14 @@ public class AdsManager : MonoBehaviour
 	{
 		instance = this;
 		Advertisement.Initialize (unityGameId);
+		AdRequest request = new AdRequest.Builder ().Build ();
 		bannerView = new BannerView (admobBannerId, AdSize.Banner, AdPosition.Bottom);
-		bannerView.LoadAd (new AdRequest.Builder ().Build ());
+		bannerView.LoadAd (request);
 		interstitial = new InterstitialAd (admobInterstitialId);
-		interstitial.LoadAd (new AdRequest.Builder ().Build ());
+		interstitial.LoadAd (request);
 		rewardBasedVideo = RewardBasedVideoAd.Instance;
 		rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
-		rewardBasedVideo.LoadAd (new AdRequest.Builder ().Build (), admobRewardedVideoId);
+		rewardBasedVideo.LoadAd (request, admobRewardedVideoId);
 	}
 
 	public void HideAdmobBanner ()
