@@ -336,7 +336,7 @@ public class CharacterSelection : MonoBehaviour
 			// progress equals 0.9 exactly as a float.
 			if (ao.progress == 0.9f) {
 				loadingRadial.fillAmount = 1;
-				loadingText.text = ((int)(100)).ToString () + "%";
+				loadingText.text = 100.ToString () + "%";
 				ao.allowSceneActivation = true;
 			}
 			yield return null;
@@ -351,7 +351,7 @@ public class CharacterSelection : MonoBehaviour
 			loadingText.text = ((int)(ao.progress * 100)).ToString () + "%";
 			if (ao.progress == 0.9f) {
 				loadingRadial.fillAmount = 1;
-				loadingText.text = ((int)(100)).ToString () + "%";
+				loadingText.text = 100.ToString () + "%";
 				ao.allowSceneActivation = true;
 			}
 			yield return null;
