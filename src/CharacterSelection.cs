@@ -326,9 +326,9 @@ public class CharacterSelection : MonoBehaviour
 		}
 	}
 
-	IEnumerator LoadTheLevel (int a)
+	IEnumerator LoadTheLevel (int sceneBuildIndex)
 	{
-		ao = SceneManager.LoadSceneAsync (a); 
+		ao = SceneManager.LoadSceneAsync (sceneBuildIndex); 
 		while (!ao.isDone) {
 			loadingRadial.fillAmount = ao.progress;
 			loadingText.text = ((int)(ao.progress * 100)).ToString () + "%";
@@ -343,9 +343,9 @@ public class CharacterSelection : MonoBehaviour
 		}
 	}
 	
-	IEnumerator LoadTheLevel (string a)
+	IEnumerator LoadTheLevel (string sceneName)
 	{
-		ao = SceneManager.LoadSceneAsync (a); 
+		ao = SceneManager.LoadSceneAsync (sceneName); 
 		while (!ao.isDone) {
 			loadingRadial.fillAmount = ao.progress;
 			loadingText.text = ((int)(ao.progress * 100)).ToString () + "%";
