@@ -7,10 +7,6 @@ public class CarControlsSettings : MonoBehaviour
 {
 	public AudioSource buttonAudioSource;
 
-	public CarControlsSettings ()
-	{
-	}
-
 	private void Start ()
 	{
 
