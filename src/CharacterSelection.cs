@@ -259,7 +259,6 @@ public class CharacterSelection : MonoBehaviour
 
 	void GoogleRewardPlayer ()
 	{ 
-		// Passes 100 to SetCash; whether this adds or replaces depends on PlayerPrefsManager.
 		PlayerPrefsManager.SetCash (100);
 		needCashDialoge.SetActive (false);
 		infoDialoge.ShowInformation ("You received coins"); topBar.Initialization ();

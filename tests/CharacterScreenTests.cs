@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The jobs of ../shared/JOBS.md through the start's scene; ads and the phone print to output.
+// The two screens' jobs through the start's scene; ads and the phone print to output.
 public class CharacterScreenTests
 {
 	StringWriter output = new StringWriter ();
